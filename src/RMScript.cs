@@ -102,7 +102,7 @@ public partial class RMScript : RandomMap
 
   public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
   {
-    AddTriggerEffect("Player Destroy All Buildings");
+    AddTriggerEffect("Player Destroy All Units");
     SetTriggerEffectParamInt("Player", playerID, false);
   }
 
@@ -646,7 +646,7 @@ public partial class RMScript : RandomMap
     goldObject.AddItem("MineGold", 1, 0.0f);
     goldObject.SetMinDistance(0);
     // The radius is a fraction of the map width in meters: 0.6 of a 296 m map is about 178 m,
-    // which reaches every corner from the centre.
+    // which falls short of the corners, 209 m from the centre.
     goldObject.SetMaxDistance(XFractionToMeters(0.6f));
     goldObject.AddConstraint(defAvoidAll);
     goldObject.AddConstraint(conGoldAvoidResources);
@@ -671,7 +671,7 @@ public partial class RMScript : RandomMap
     SetStatusText("", 0.8f);
     //Create deer and other huntables
     int numberDeer = RandInt(6, 8);  //Deer in Big group
-    // The loop starts at 1, so it places 5 * multiplier - 1 herds: 9 on Standard, 14 on Large.
+    // The loop starts at 1, so it places 5 * multiplier - 1 herds: 14 on Standard, 19 on Large.
     // Every herd uses the same numberDeer drawn once before the loop.
     for (int i = 1; i < 5 * m_MapSizeMultiplier; i++)
     {
