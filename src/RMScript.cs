@@ -448,19 +448,19 @@ public partial class RMScript : RandomMap
     Constraint conCliffAvoidBigForest = new ClassDistanceConstraint("cliffs vs big Forest", classForest, 10.0f);
 
     //Keep Forest away from other Forest
-    Constraint giantForest = new ClassDistanceConstraint("forest vs forest",
+    Constraint conForestAvoidForest = new ClassDistanceConstraint("forest vs forest",
         classForest,
         75.0f);
 
-    Constraint conGoldAvoidResources = new TypeDistanceConstraint("gold vs gold",
+    Constraint conGoldAvoidGold = new TypeDistanceConstraint("gold vs gold",
       "MineGold",
       75.0f);
 
-    Constraint conStoneAvoidResources = new TypeDistanceConstraint("stone vs stone",
+    Constraint conStoneAvoidStone = new TypeDistanceConstraint("stone vs stone",
       "MineStone",
       75.0f);
 
-    Constraint conDeerAvoidResources = new TypeDistanceConstraint("deer vs deer",
+    Constraint conDeerAvoidDeer = new TypeDistanceConstraint("deer vs deer",
       huntableType,
       40.0f);
     Constraint conDeerAvoidGold = new TypeDistanceConstraint("deer vs gold",
@@ -649,7 +649,7 @@ public partial class RMScript : RandomMap
     // which falls short of the corners, 209 m from the centre.
     goldObject.SetMaxDistance(XFractionToMeters(0.6f));
     goldObject.AddConstraint(defAvoidAll);
-    goldObject.AddConstraint(conGoldAvoidResources);
+    goldObject.AddConstraint(conGoldAvoidGold);
     goldObject.AddConstraint(defCliffEdgeConstraint);
     goldObject.AddConstraint(defQuestTargetConstraint);
     // Gold is placed from the map centre within 0.6 of the map width. The 75 m spacing between
@@ -663,7 +663,7 @@ public partial class RMScript : RandomMap
     stoneObject.SetMinDistance(0);
     stoneObject.SetMaxDistance(XFractionToMeters(0.6f));
     stoneObject.AddConstraint(defAvoidAll);
-    stoneObject.AddConstraint(conStoneAvoidResources);
+    stoneObject.AddConstraint(conStoneAvoidStone);
     stoneObject.AddConstraint(defCliffEdgeConstraint);
     stoneObject.AddConstraint(defQuestTargetConstraint);
     stoneObject.PlaceAtLoc(0, 0.5f, 0.5f, stoneCount);
@@ -677,7 +677,7 @@ public partial class RMScript : RandomMap
     {
       GenericHuntingArea deer = new GenericHuntingArea(region, huntableType, numberDeer);
       deer.MainArea.AddConstraint(defQuestTargetConstraint);
-      deer.MainArea.AddConstraint(conDeerAvoidResources);
+      deer.MainArea.AddConstraint(conDeerAvoidDeer);
       deer.MainArea.AddConstraint(conDeerAvoidGold);
       deer.MainArea.AddConstraint(conDeerAvoidStone);
       deer.MainArea.AddConstraint(conDeerAvoidTrees);
